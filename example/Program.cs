@@ -34,13 +34,15 @@ public static class Program
 
     public static Collision2D Hit(Collider2D other) => new Collision2D { collider = other };
 
-    // One frame: Update and FixedUpdate for each object in the scene, then the keys pressed are let go.
-    public static void Frame()
+    // One frame: Update, and FixedUpdate when the frame has a fixed step, for each object in the scene,
+    // then the keys pressed are let go.
+    public static void Frame(bool fixedStep = true)
     {
         foreach (var go in SceneManager.GetActiveScene().GetRootGameObjects())
         {
             go.SendMessage("Update");
-            go.SendMessage("FixedUpdate");
+            if (fixedStep)
+                go.SendMessage("FixedUpdate");
         }
         Input.EndFrame();
     }

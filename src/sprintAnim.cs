@@ -12,7 +12,7 @@ public class sprintAnim : MonoBehaviour
         animator.SetBool("isDashing", false);
     }
 
-    void FixedUpdate()
+    void Update()
     {
         if(Input.GetKeyDown(KeyCode.LeftShift)){
             animator.SetBool("isDashing", true);

@@ -50,10 +50,11 @@ public class JobTests
     {
         var player = Player();
         Input.Press(KeyCode.LeftShift);
-        Frame();
+        Frame(fixedStep: false);
         Frame();
         Assert.True(player.animator.GetBool("isDashing"));
         Input.Release(KeyCode.LeftShift);
+        Frame(fixedStep: false);
         Frame();
         Assert.False(player.animator.GetBool("isDashing"));
     }
