@@ -95,7 +95,7 @@ public static class Program
     {
         var spiderBoss = Part<spiderWalk>().gameObject; // the boss prefab: made before the scene loads, it stays outside it
         SceneManager.LoadScene("cave");
-        Console.WriteLine("10 Cave music: the AudioManager starts");
+        Console.WriteLine("Cave music: the AudioManager starts");
         var audio = Audio();
         var player = Player();
         var body = player.GetComponent<Collider2D>();
@@ -104,12 +104,12 @@ public static class Program
 
         Input.Press("Horizontal", -1);
         Frame();
-        Console.WriteLine($"1 Move left: at {player.transform.position}, scale.x {player.transform.localScale.x}");
+        Console.WriteLine($"Move left: at {player.transform.position}, scale.x {player.transform.localScale.x}");
         Input.Press("Horizontal", 1);
         Frame();
-        Console.WriteLine($"1 Move right: at {player.transform.position}, scale.x {player.transform.localScale.x}");
+        Console.WriteLine($"Move right: at {player.transform.position}, scale.x {player.transform.localScale.x}");
 
-        Console.WriteLine("2 Jump:");
+        Console.WriteLine("Jump:");
         Input.Press("Jump");
         Frame();
         Console.WriteLine($"  velocity {player.GetComponent<Rigidbody2D>().velocity}, isJumping {player.animator.GetBool("isJumping")}");
@@ -118,12 +118,12 @@ public static class Program
 
         Input.Press(KeyCode.LeftShift);
         Frame();
-        Console.Write($"3 Dash: Left Shift down, isDashing {player.animator.GetBool("isDashing")}; ");
+        Console.Write($"Dash: Left Shift down, isDashing {player.animator.GetBool("isDashing")}; ");
         Input.Release(KeyCode.LeftShift);
         Frame();
         Console.WriteLine($"up, isDashing {player.animator.GetBool("isDashing")}");
 
-        Console.WriteLine("6 Boss: the player enters the boss trigger twice");
+        Console.WriteLine("Boss: the player enters the boss trigger twice");
         var trigger = BossTrigger(spiderBoss, new Vector3(12, 3, 0));
         trigger.gameObject.SendMessage("OnTriggerEnter2D", body);
         trigger.gameObject.SendMessage("OnTriggerEnter2D", body);
@@ -132,9 +132,9 @@ public static class Program
 
         var sun = Make<sunMovement>();
         sun.gameObject.SendMessage("OnCollisionEnter2D", Hit(body));
-        Console.WriteLine($"7 Sun: after a collision, still in the scene {UnityEngine.Object.FindObjectOfType<sunMovement>() != null}");
+        Console.WriteLine($"Sun: after a collision, still in the scene {UnityEngine.Object.FindObjectOfType<sunMovement>() != null}");
 
-        Console.WriteLine("8 Bat sign: the player enters");
+        Console.WriteLine("Bat sign: the player enters");
         var image = Part<Image>();
         var sign = Sign(image);
         sign.gameObject.SendMessage("OnTriggerEnter2D", body);
@@ -142,19 +142,19 @@ public static class Program
         sign.gameObject.SendMessage("OnTriggerExit2D", body);
         Console.WriteLine($"shown {image.enabled}");
 
-        Console.WriteLine("9 Trigger sounds: the player enters playVoice, then windGustSound");
+        Console.WriteLine("Trigger sounds: the player enters playVoice, then windGustSound");
         Make<playVoice>().gameObject.SendMessage("OnTriggerEnter2D", body);
         Make<windGustSound>().gameObject.SendMessage("OnTriggerEnter2D", body);
 
         Make<stopCaveMusic>();
-        Console.WriteLine($"10 Cave music: stopCaveMusic loaded; caveTheme playing {Playing(audio, "caveTheme")}, horrorAmbience playing {Playing(audio, "horrorAmbience")}");
+        Console.WriteLine($"Cave music: stopCaveMusic loaded; caveTheme playing {Playing(audio, "caveTheme")}, horrorAmbience playing {Playing(audio, "horrorAmbience")}");
 
-        Console.WriteLine("11 Woosh: Fire1 pressed");
+        Console.WriteLine("Woosh: Fire1 pressed");
         Make<wooshSound>(w => Set(w, "wooshSoundClip", Clip("woosh")));
         Input.Press("Fire1");
         Frame();
 
-        Console.WriteLine($"12 Jump counter: {counter.jumps} jumps, shows \"{counter.jumpText.text}\"; the player enters the bubble");
+        Console.WriteLine($"Jump counter: {counter.jumps} jumps, shows \"{counter.jumpText.text}\"; the player enters the bubble");
         bubble.gameObject.SendMessage("OnTriggerEnter2D", body);
         Console.WriteLine($"  {counter.jumps} jumps, shows \"{counter.jumpText.text}\"");
 
@@ -165,16 +165,16 @@ public static class Program
         without.value = 2;
         with.value = 1;
         dropdowns.OnButtonClick();
-        Console.WriteLine($"13 Dropdowns 2 and 1: \"{text.text.Replace("\n", " ")}\"");
+        Console.WriteLine($"Dropdowns 2 and 1: \"{text.text.Replace("\n", " ")}\"");
         with.value = -1;
         dropdowns.OnButtonClick();
-        Console.WriteLine($"13 No selection: \"{text.text}\"");
+        Console.WriteLine($"No selection: \"{text.text}\"");
 
-        Console.WriteLine($"14 Phone field, 5551234567 typed: \"{Type("5551234567")}\"; 555x typed: \"{Type("555x")}\"");
+        Console.WriteLine($"Phone field, 5551234567 typed: \"{Type("5551234567")}\"; 555x typed: \"{Type("555x")}\"");
 
-        Console.WriteLine("4 Start game: the player touches the start block");
+        Console.WriteLine("Start game: the player touches the start block");
         Make<StartGame>().gameObject.SendMessage("OnCollisionEnter2D", Hit(body));
-        Console.WriteLine($"5 Change scene to menu, from a button in {SceneManager.GetActiveScene().name}");
+        Console.WriteLine($"Change scene to menu, from a button in {SceneManager.GetActiveScene().name}");
         Make<sceneController>().ChangeScene("menu");
         Console.WriteLine($"  active scene: {SceneManager.GetActiveScene().name}");
     }
